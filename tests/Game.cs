@@ -21,18 +21,17 @@ public abstract class Game : IDisposable {
 		File.Delete(PlayerPrefs.file);
 	}
 
-	/// Runs the player's commands and returns what was written meanwhile, a "screen" command's lines among them.
+	/// Runs the player's commands and returns what was written since the last call, a "screen" command's lines among them.
 	protected string Do(params string[] commands) {
-		output.GetStringBuilder().Clear();
 		foreach (var command in commands) Host.Command(command);
-		return output.ToString();
+		var written = output.ToString();
+		output.GetStringBuilder().Clear();
+		return written;
 	}
 
 	protected string Start(string scene, params string[] commands) {
-		output.GetStringBuilder().Clear();
 		Host.Start(scene);
-		var started = output.ToString();
-		return started + Do(commands);
+		return Do(commands);
 	}
 
 	protected static int Count(string text, string line) {
