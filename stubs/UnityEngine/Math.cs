@@ -18,7 +18,7 @@ namespace UnityEngine {
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta) {
 			var way = target - current;
 			float distance = way.magnitude;
-			return distance <= maxDistanceDelta || distance == 0 ? target : current + way / distance * maxDistanceDelta;
+			return distance <= maxDistanceDelta ? target : current + way / distance * maxDistanceDelta;
 		}
 
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", x, y, z); }
