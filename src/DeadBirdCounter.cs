@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class DeadBirdCounter : MonoBehaviour {
 
-	private GameObject[] goss;
+	private GameObject[] deadBirds;
 	public GUIStyle text;
 	public  int w;
 	public int h;
@@ -13,11 +13,11 @@ public class DeadBirdCounter : MonoBehaviour {
 	}
 
 	void Update() {
-		goss = GameObject.FindGameObjectsWithTag("DeadBird3");
-		GetComponent<GUIText>().text = goss.Length.ToString();
+		deadBirds = GameObject.FindGameObjectsWithTag("DeadBird3");
+		GetComponent<GUIText>().text = deadBirds.Length.ToString();
 	}
 
 	void OnGUI(){
-		GUI.Label (new Rect (0.06f * w, 0.14f * h, 0.23f * Screen.width, 0.23f * Screen.height), "Birds : " + goss.Length.ToString () + "/30", text);
+		GUI.Label (new Rect (0.06f * w, 0.14f * h, 0.23f * Screen.width, 0.23f * Screen.height), "Birds : " + deadBirds.Length.ToString () + "/30", text);
 	}
 }

@@ -8,7 +8,7 @@ public class Timer3 : MonoBehaviour {
 	private float timeLeft = 240.0f;
 	int startLevel;
 	public bool adShow=true;
-	GameObject[] goss;
+	GameObject[] deadBirds;
 	bool GUIEnabled,timeEnd,levelComp,quit;
 	public GameObject admobInt;
 
@@ -36,11 +36,11 @@ public class Timer3 : MonoBehaviour {
 	}
 	void Update (){
 
-		goss=GameObject.FindGameObjectsWithTag("DeadBird3");
+		deadBirds=GameObject.FindGameObjectsWithTag("DeadBird3");
 		if (timeLeft > 0.0f) {
 			timeLeft -= Time.deltaTime;
 		} else if (timeLeft < 0.0f) {
-			if(goss.Length<31){
+			if(deadBirds.Length<31){
 				Debug.Log ("gameOver");
 				timeEnd=true;
 			}
